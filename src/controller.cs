@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class controller : MonoBehaviour {
+	public GUISkin gui;
+	public GUITexture texture;
+	public GameObject player;
+	public GameObject camera;
+	public Vector2 zone;
+	public Rect rect;
+	public float TouchX;
+	public float TouchY;
+	public float xPad;
+	public float yPad;
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	void OnGUI () {
+
+		// Uses customStyles[0] of whichever skin is current, since gui is not assigned to GUI.skin
+		// here. The click result is not read.
+		GUI.Button (new Rect(50,350,128,35),"Новая игра",GUI.skin.customStyles[0]);
+	}
+}

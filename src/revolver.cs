@@ -1,0 +1,191 @@
+using UnityEngine;
+
+/// <summary>
+/// Hitscan revolver with its own reserve in Magazine, starting at 64.
+/// </summary>
+public class revolver : MonoBehaviour {
+public CNButton ButtonFire;
+public CNButton ButtonReload;
+	public Transform Gun;
+    public float Ammo = 17;
+    public float AmmoMax = 17;
+	public float Magazine =64;
+	public float MagazineMin = 17;
+	
+    public float impulse =50;
+	public float Damage;
+
+    private float Shoot = -10;
+    public float reloadt = .55f;
+	
+	  // AUDIO AMMO
+    public AudioClip fire;
+    public AudioClip reload;
+    public AudioClip nofire;
+	
+	// ANIMATIONS
+    public AnimationClip DRAW;
+	public AnimationClip FIRE;
+    public AnimationClip RELOAD;
+	public AnimationClip IDLE;
+	
+	// VISUAL GUI
+	    public GUISkin skin;
+    private bool onoff;
+  public GameObject inv;
+
+	public bool fireA;
+    public bool reloadA;
+	public float reloadT;
+
+private RaycastHit Hit;
+	
+	float Vsal;
+	float Vsala;
+	
+	
+	
+	
+	
+	void Start ()
+    {
+		ButtonFire.ControllerMovedEvent += (Vector3 vector3, CNAbstractController controller) => 
+		{
+			fireA = true;
+		};
+		ButtonFire.ControllerMovedEvent -= (Vector3 vector3, CNAbstractController controller) => 
+		{
+			fireA = false;
+		};
+		
+		ButtonReload.ControllerMovedEvent += (Vector3 vector3, CNAbstractController controller) => 
+		{
+            reloadA = true;
+		};
+		ButtonReload.ControllerMovedEvent -= (Vector3 vector3, CNAbstractController controller) => 
+		{
+			reloadA = false;
+		};
+		
+		
+
+}
+
+
+    void Update ()
+    {	bool fi = true;
+	
+	
+	    // RESULT AMMO OBCHET OTDACHI
+	   
+	 Vsala=AmmoMax-Ammo;
+     if (Magazine<=MagazineMin)
+        Vsala = Magazine; 
+
+
+
+	// FIRE BUTTON
+        if (fireA == fi & Time.time> reloadt+Shoot & Ammo > 0 & !reloadA )
+            {
+			    	
+				animation.CrossFade(FIRE.name);
+				audio.PlayOneShot(fire);
+				Ammo = Ammo - 1;
+				Shoot = Time.time;
+				reloadT=0;
+				
+				
+				Vector3 fwd = Gun.TransformDirection(Vector3.forward);
+
+        // The ray length uses impulse, not a distance field. A hit changes no state.
+        if (Physics.Raycast (Gun.position, fwd, out Hit, impulse)) 
+            
+        if (Hit.collider)
+         {
+				 
+					}
+            }
+			
+			
+			else
+			{
+            fireA=false;
+			}
+			
+
+			
+			
+			
+			
+			
+			
+			
+			
+	// RELOAD AUTO		
+		if ( Magazine > 0 & Ammo <= 0)
+			
+            {
+			Reload();
+			reloadA=true;
+			}
+			  
+			  
+			 if (reloadA & Ammo < AmmoMax )
+				{
+				
+				
+				Reload();
+				reloadT+=Time.deltaTime;
+				
+				}
+								
+				if (reloadA )
+				{
+				
+				
+				
+				reloadT+=Time.deltaTime;
+				
+				}			
+				// Longer than the pistol's. With the two increments per frame it takes about 1.65
+				// s of real time.
+				if (reloadT>=3.3f)
+				{
+				reloadA=false;
+				}
+				
+    }
+
+
+// RELOAD BUTTON
+	
+        public void Reload()
+        {
+
+	        audio.PlayOneShot(reload);
+			
+			if  ( reloadA)
+			{
+			Ammo= Ammo+Vsala;
+			
+			
+			Magazine =Magazine-Vsala;
+			animation.CrossFade(RELOAD.name);
+			
+			}
+           
+        }
+
+		
+		
+
+  void OnGUI () 
+	{
+    GUI.skin = skin;
+
+    GUI.Box(new Rect(0,0,0,0), string.Empty+Ammo, GUI.skin.customStyles[0]); 
+	GUI.Box(new Rect(0,0,0,0), string.Empty+Magazine, GUI.skin.customStyles[1]); 
+	
+	
+	}
+}
