@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Slides polzunok toward the stop for MenuState.SelectedItem; items 1 to 4 move by +speed, item 5
+/// Slides polzunok toward the stop for mnu.SelectedItem; items 1 to 4 move by +speed, item 5
 /// by -speed, other values leave it still.
 /// </summary>
 public class MenuPolzunok : MonoBehaviour {
@@ -24,7 +24,7 @@ public class MenuPolzunok : MonoBehaviour {
 	}
 	
 	void Update () {
-		State = menu.GetComponent<MenuState>().SelectedItem;
+		State = menu.GetComponent<mnu>().SelectedItem;
 		if (State == 1){
 			// speed is added once per frame without Time.deltaTime, so travel rate follows frame
 			// rate; only y is compared, but the clamp sets all three axes.

@@ -87,9 +87,7 @@ public GUITexture ButtonReload;
 			Shoot = Time.time;
 			animation.CrossFade(FIRE.name);
             }}
-			// || binds looser than &, so pressing T fires without checking cooldown or ammo. Only
-			// the joystick path is gated.
-			if (Input.GetKeyDown (KeyCode.T)||Input.GetKey (KeyCode.JoystickButton5)& Time.time> reloadt+Shoot & Ammo > 0)
+			if ((Input.GetKeyDown (KeyCode.T)||Input.GetKey (KeyCode.JoystickButton5))& Time.time> reloadt+Shoot & Ammo > 0)
             {
 
 	        audio.PlayOneShot(fire);

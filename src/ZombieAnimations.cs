@@ -10,7 +10,7 @@ public AnimationClip[] attackA;
 	void Start () {
 		animation[walk.name].wrapMode = WrapMode.Loop;
 		animation[idle.name].wrapMode = WrapMode.Loop;
-		animation[attackA[attackA.Length].name].speed = 10.0f;
+		animation[attackA[attackA.Length - 1].name].speed = 10.0f;
 	}
 	
 	// Update is called once per frame

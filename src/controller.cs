@@ -22,8 +22,8 @@ public class controller : MonoBehaviour {
 	}
 	void OnGUI () {
 
-		// Uses customStyles[0] of whichever skin is current, since gui is not assigned to GUI.skin
-		// here. The click result is not read.
+		// The click result is not read.
+		GUI.skin = gui;
 		GUI.Button (new Rect(50,350,128,35),"Новая игра",GUI.skin.customStyles[0]);
 	}
 }

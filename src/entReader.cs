@@ -21,11 +21,11 @@ public class entReader : MonoBehaviour
 	public string EntitiesText;
 	
 	/// <summary>
-	/// The file is read only when the entity list is null.
+	/// The file is read only while no entity is loaded.
 	/// </summary>
 	void Start()
 	{
-	    if(Entityes == null)
+	    if(Entityes.Count == 0)
 		{
         string _text = File.ReadAllText(Name);
 		

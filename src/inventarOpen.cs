@@ -35,7 +35,7 @@ openProgress++;
 openTimer=0;
 }
 }
-  if (menu.GetComponent<MenuCSS>().i1 == Input.inputString) {
+  if (menu.GetComponent<MenuCSS>().InventoryKey1 == Input.inputString) {
   
    }
   

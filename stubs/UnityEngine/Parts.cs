@@ -1,0 +1,97 @@
+// Stand-in of the Unity 4 engine: renderers, lights, cameras, sound and animation. They keep what the
+// scripts set; the speaker prints the name of each clip played.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Material : Object
+	{
+		public Texture mainTexture;
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public Material[] materials = new Material[0];
+	}
+
+	public class MeshRenderer : Renderer { }
+
+	public enum LightType { Spot, Directional, Point }
+
+	public class Light : Behaviour
+	{
+		public Color color = Color.white;
+		public LightType type = LightType.Point;
+		public float spotAngle = 30;
+	}
+
+	public class Camera : Behaviour { }
+
+	public class AudioListener : Behaviour { }
+
+	public class AudioClip : Object { }
+
+	public class AudioSource : Behaviour
+	{
+		public void PlayOneShot (AudioClip clip)
+		{
+			string name = clip == null ? "null" : clip.name;
+			Engine.Heard.Add (name);
+			Console.WriteLine ("♪ " + name);
+		}
+	}
+
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+
+	public class AnimationClip : Object { }
+
+	public class AnimationState
+	{
+		public string name;
+		public WrapMode wrapMode;
+		public int layer;
+		public float weight, speed = 1;
+		public List<Transform> mixingTransforms = new List<Transform> ();
+		public void AddMixingTransform (Transform mix) { AddMixingTransform (mix, true); }
+		public void AddMixingTransform (Transform mix, bool recursive) { mixingTransforms.Add (mix); }
+	}
+
+	/// <summary>A state per clip name; CrossFade makes a clip the one playing on its layer.</summary>
+	public class Animation : Behaviour
+	{
+		public WrapMode wrapMode;
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState> ();
+		Dictionary<int, string> playing = new Dictionary<int, string> ();
+
+		internal override void Copied ()
+		{
+			states = new Dictionary<string, AnimationState> (states);
+			playing = new Dictionary<int, string> (playing);
+		}
+
+		public AnimationState this [string name] {
+			get {
+				AnimationState state;
+				if (!states.TryGetValue (name, out state)) states [name] = state = new AnimationState { name = name, wrapMode = wrapMode };
+				return state;
+			}
+		}
+
+		public void CrossFade (string animation) { playing [this [animation].layer] = animation; }
+
+		public bool IsPlaying (string name)
+		{
+			string clip;
+			return playing.TryGetValue (this [name].layer, out clip) && clip == name;
+		}
+	}
+
+	public class NavMeshAgent : Behaviour
+	{
+		public Vector3 destination;
+	}
+
+	public class HideInInspector : Attribute { }
+}
