@@ -425,7 +425,8 @@ namespace UnityEngine
 			try {
 				m.Invoke (c, m.GetParameters ().Length == 0 ? null : new object[] { value });
 			} catch (TargetInvocationException e) {
-				Write (e.InnerException.GetType ().Name + ": " + e.InnerException.Message);
+				Exception inner = e.InnerException;
+				Write (inner.GetType ().Name + ": " + inner.Message + "\n" + inner.StackTrace.Split ('\n') [0].Trim ());
 			}
 		}
 	}
