@@ -111,7 +111,7 @@ public class GravityGun : MonoBehaviour
 					// is within 1 unit.
 					if (Vector3.Distance(Hit.transform.position, transform.position) > 1)
 					{
-						Hit.transform.position +=  transform.forward * speed;
+						Hit.transform.position -=  transform.forward * speed;
 					}
 				}
 				
