@@ -54,4 +54,25 @@ public class Scene
 		Engine.Step ();
 		Input.Lift (7);
 	}
+
+	/// <summary>The player: tagged Player, with a CharacterController and Health.</summary>
+	public static Health Player (float x = 0, float y = 0, float z = 0)
+	{
+		GameObject p = Obj ("Player", x, y, z);
+		p.tag = "Player";
+		p.AddComponent<CharacterController> ();
+		Health health = p.AddComponent<Health> ();
+		health.Hlth = Skin (6);
+		return health;
+	}
+
+	/// <summary>A script on a trigger box of the given size.</summary>
+	public static T Zone<T> (float x = 0, float y = 0, float z = 0, float size = 1) where T : Component, new()
+	{
+		GameObject go = Obj (typeof(T).Name, x, y, z);
+		BoxCollider box = go.AddComponent<BoxCollider> ();
+		box.isTrigger = true;
+		box.size = Vector3.one * size;
+		return go.AddComponent<T> ();
+	}
 }
