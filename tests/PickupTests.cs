@@ -27,9 +27,13 @@ public class PickupTests : Scene
 		Health player = Player ();
 		HealthMedic medic = Zone<HealthMedic> ();
 		medic.obj = medic.gameObject;
-		Obj ("crate").AddComponent<BoxCollider> ();
+		Health crate = Obj ("crate").AddComponent<Health> ();
+		crate.gameObject.AddComponent<BoxCollider> ();
+		crate.enabled = false;
+		crate.HP = 50;
 		Engine.Steps (3);
 		Assert.Equal (100, player.HP);
+		Assert.Equal (50, crate.HP);
 		Assert.True (medic.obj != null);
 	}
 

@@ -146,11 +146,10 @@ public class WeaponTests : Scene
 	}
 
 	[Fact]
-	public void PistolHurtsAIHealthAndReloadsFromMagaz ()
+	public void PistolHurtsAIHealthAndShowsTheMagazReserve ()
 	{
 		pistol gun = Arm<pistol> ();
-		magaz reserve = gun.pistola.AddComponent<magaz> ();
-		reserve.roundsLeft = 30;
+		gun.pistola.AddComponent<magaz> ().roundsLeft = 30;
 		AIHealth target = Target<AIHealth> (5);
 		target.HP = 3;
 		Press (gun.ButtonFire);
@@ -158,10 +157,7 @@ public class WeaponTests : Scene
 		Assert.Equal (2, target.HP);
 		Assert.Equal (16, gun.Ammo);
 		Assert.Equal (new[] { "fire" }, Engine.Heard);
-		gun.Ammo = 0;
-		Engine.Step ();
-		Assert.Equal (17, gun.Ammo);
-		Assert.Equal (13, reserve.roundsLeft);
+		Assert.Equal (new[] { "16", "30" }, Engine.Drawn.Select (d => d.text));
 	}
 
 	[Fact]

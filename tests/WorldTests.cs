@@ -201,7 +201,7 @@ public class WorldTests : Scene
 		timeline.enabled = false;
 		trigger.timeSound = timeline.gameObject;
 		Engine.Steps (2);
-		Assert.True (trigger.obj.activeSelf && acting.enabled && trigger.sound.audio.enabled && trigger.collider.collider.enabled && timeline.enabled);
+		Assert.True (trigger.obj.activeSelf && acting.enabled && trigger.sound.audio.enabled && trigger.collider.GetComponent<BoxCollider> ().enabled && timeline.enabled);
 		Engine.Steps (5);
 		Assert.True (timeline.time1.activeSelf);
 		Assert.False (timeline.time2.activeSelf);

@@ -121,7 +121,6 @@ namespace UnityEngine
 
 	public class GUITexture : Behaviour
 	{
-		public Texture texture;
 		public Rect pixelInset;
 
 		/// <summary>The inset, moved by the object's position times the screen size.</summary>

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape = 27, A = 97, C = 99, D = 100, E = 101, F = 102, I = 105, R = 114, S = 115, T = 116, W = 119, JoystickButton2 = 332, JoystickButton3 = 333, JoystickButton5 = 335 }
+	public enum KeyCode { Escape = 27, A = 97, C = 99, D = 100, E = 101, F = 102, I = 105, R = 114, S = 115, T = 116, W = 119, JoystickButton2 = 332, JoystickButton3 = 333, JoystickButton5 = 335 }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 

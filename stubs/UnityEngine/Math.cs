@@ -16,7 +16,6 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public Vector3 (float x, float y) { this.x = x; this.y = y; z = 0; }
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
@@ -31,7 +30,6 @@ namespace UnityEngine
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -80,7 +78,6 @@ namespace UnityEngine
 				}
 				return new Vector3 (Wrap (ex), Wrap (ey), Wrap (ez));
 			}
-			set { this = Euler (value); }
 		}
 
 		static float Wrap (double radians)
@@ -149,7 +146,6 @@ namespace UnityEngine
 			return v + q.w * t + Vector3.Cross (u, t);
 		}
 
-		public override string ToString () { return string.Format ("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 	}
 
 	public struct Rect
@@ -170,7 +166,6 @@ namespace UnityEngine
 		public static Color green { get { return new Color (0, 1, 0); } }
 		public static Color blue { get { return new Color (0, 0, 1); } }
 		public static Color operator / (Color c, float d) { return new Color (c.r / d, c.g / d, c.b / d, c.a / d); }
-		public override string ToString () { return string.Format ("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 
 	public struct Color32

@@ -26,7 +26,6 @@ namespace UnityEngine
 	{
 		/// <summary>True for this peer's objects; the host marks a remote copy by setting it false.</summary>
 		public bool isMine = true;
-		public NetworkPlayer owner;
 
 		/// <summary>Calls the [RPC] method on this object when the mode includes this peer.</summary>
 		public void RPC (string name, RPCMode mode, params object[] args)
@@ -94,7 +93,6 @@ namespace UnityEngine
 		{
 			Object copy = Object.Instantiate (prefab, position, rotation);
 			GameObject go = copy as GameObject ?? ((Component)copy).gameObject;
-			foreach (NetworkView view in go.GetComponentsInChildren<NetworkView> ()) view.owner = player;
 			instantiated.Add (new KeyValuePair<NetworkPlayer, GameObject> (player, go));
 			return copy;
 		}

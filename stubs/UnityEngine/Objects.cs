@@ -19,7 +19,6 @@ namespace UnityEngine
 		public static bool operator != (Object a, Object b) { return !(a == b); }
 		public override bool Equals (object o) { return this == o as Object; }
 		public override int GetHashCode () { return base.GetHashCode (); }
-		public override string ToString () { return name + " (" + GetType ().Name + ")"; }
 
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void Destroy (Object obj)
@@ -145,9 +144,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 		public Light light { get { return GetComponent<Light> (); } }
 		public NetworkView networkView { get { return GetComponent<NetworkView> (); } }
-		public Collider collider { get { return GetComponent<Collider> (); } }
-
-		public bool CompareTag (string tag) { return this.tag == tag; }
 
 		public void SendMessage (string methodName, object value = null)
 		{
@@ -173,7 +169,7 @@ namespace UnityEngine
 		internal virtual void Copied () { }
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public bool CompareTag (string tag) { return gameObject.tag == tag; }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
@@ -186,7 +182,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Light light { get { return gameObject.light; } }
 		public NetworkView networkView { get { return gameObject.networkView; } }
-		public Collider collider { get { return gameObject.collider; } }
 	}
 
 	public class Behaviour : Component
@@ -259,7 +254,6 @@ namespace UnityEngine
 		internal static System.Random generator = new System.Random ();
 		/// <summary>The upper bound is excluded.</summary>
 		public static int Range (int min, int max) { return max <= min ? min : generator.Next (min, max); }
-		public static float Range (float min, float max) { return min + (float)generator.NextDouble () * (max - min); }
 	}
 
 	public class Screen
@@ -383,7 +377,7 @@ namespace UnityEngine
 						b.started = true;
 						Call (b, "Start", null);
 					}
-					GUI.skin = GUI.defaultSkin;
+					if (message == "OnGUI") GUI.skin = GUI.defaultSkin;
 					if (message != null && b.enabled && go.activeInHierarchy) Call (b, message, null);
 				}
 		}

@@ -12,13 +12,12 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material[] materials = new Material[0];
 	}
 
 	public class MeshRenderer : Renderer { }
 
-	public enum LightType { Spot, Directional, Point }
+	public enum LightType { Spot, Point }
 
 	public class Light : Behaviour
 	{
@@ -43,7 +42,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Loop = 2 }
 
 	public class AnimationClip : Object { }
 

@@ -45,7 +45,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
@@ -79,7 +78,7 @@ namespace UnityEngine
 			foreach (Collider c in Colliders ()) {
 				float d;
 				if (!c.bounds.Contains (origin) && c.bounds.IntersectRay (ray, out d) && d <= distance && d < hitInfo.distance)
-					hitInfo = new RaycastHit { collider = c, distance = d, point = origin + ray.direction * d };
+					hitInfo = new RaycastHit { collider = c, distance = d };
 			}
 			return hitInfo.collider != null;
 		}
