@@ -42,8 +42,7 @@ namespace UnityEngine
 			copy.transform.rotation = rotation;
 			foreach (Object o in map.Values.ToList ())
 				if (o is Component) Relink ((Component)o, map);
-			foreach (Object o in map.Values.ToList ())
-				if (o is GameObject && ((GameObject)o).activeInHierarchy) ((GameObject)o).Awaken ();
+			if (copy.activeInHierarchy) copy.Awaken ();
 			return map [original];
 		}
 
@@ -121,10 +120,7 @@ namespace UnityEngine
 			T c = new T ();
 			c.gameObject = this;
 			components.Add (c);
-			if (activeInHierarchy && c is MonoBehaviour) {
-				c.awoken = true;
-				Engine.Call (c, "Awake", null);
-			}
+			if (activeInHierarchy) Awaken ();
 			return c;
 		}
 
