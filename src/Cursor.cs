@@ -36,8 +36,7 @@ public class Cursor : MonoBehaviour {
     void Update () {
         // Public copy of the shared row, refreshed every frame.
         OStroka = PStroka;
-        // Y is sampled before moving, so the snap checks below compare against this frame's
-        // starting height.
+        // Y is sampled before moving; the snap checks below test the height after the move.
         Y = transform.position.y;
 		
         if (PStroka == 1)
@@ -48,7 +47,7 @@ public class Cursor : MonoBehaviour {
             if (Y < LineLimit1)
             {
                 transform.Translate(Vector3.back * Time.deltaTime * Speed);
-                if (Y >= LineLimit1)
+                if (transform.position.y >= LineLimit1)
                 {
                     transform.position = SnapPosition1;
                 }
@@ -57,7 +56,7 @@ public class Cursor : MonoBehaviour {
             if (Y > LineLimit1 + 0.11f)
             {
                 transform.Translate(Vector3.forward * Time.deltaTime * Speed);
-                if (Y <= LineLimit1 + 0.11f)
+                if (transform.position.y <= LineLimit1 + 0.11f)
                 {
                     transform.position = SnapPosition1;
                 }
@@ -69,7 +68,7 @@ public class Cursor : MonoBehaviour {
             if (Y < LineLimit2)
             {
                 transform.Translate(Vector3.back * Time.deltaTime * Speed);
-                if (Y >= LineLimit2)
+                if (transform.position.y >= LineLimit2)
                 {
                     transform.position = SnapPosition2;
                 }
@@ -78,7 +77,7 @@ public class Cursor : MonoBehaviour {
             if (Y > LineLimit2 + 0.11f)
             {
                 transform.Translate(Vector3.forward * Time.deltaTime * Speed);
-                if (Y <= LineLimit2 + 0.11f)
+                if (transform.position.y <= LineLimit2 + 0.11f)
                 {
                     transform.position = SnapPosition2;
                 }
@@ -90,7 +89,7 @@ public class Cursor : MonoBehaviour {
             if (Y < LineLimit3)
             {
                 transform.Translate(Vector3.back * Time.deltaTime * Speed);
-                if (Y >= LineLimit3)
+                if (transform.position.y >= LineLimit3)
                 {
                     transform.position = SnapPosition3;
                 }
@@ -99,7 +98,7 @@ public class Cursor : MonoBehaviour {
             if (Y > LineLimit3 + 0.11f)
             {
                 transform.Translate(Vector3.forward * Time.deltaTime * Speed);
-                if (Y <= LineLimit3 + 0.11f)
+                if (transform.position.y <= LineLimit3 + 0.11f)
                 {
                     transform.position = SnapPosition3;
                 }
@@ -111,7 +110,7 @@ public class Cursor : MonoBehaviour {
             if (Y < LineLimit4)
             {
                 transform.Translate(Vector3.back * Time.deltaTime * Speed);
-                if (Y >= LineLimit4)
+                if (transform.position.y >= LineLimit4)
                 {
                     transform.position = SnapPosition4;
                 }
@@ -120,7 +119,7 @@ public class Cursor : MonoBehaviour {
             if (Y > LineLimit4 + 0.11f)
             {
                 transform.Translate(Vector3.forward * Time.deltaTime * Speed);
-                if (Y <= LineLimit4 + 0.11f)
+                if (transform.position.y <= LineLimit4 + 0.11f)
                 {
                     transform.position = SnapPosition4;
                 }
@@ -132,7 +131,7 @@ public class Cursor : MonoBehaviour {
             if (Y < LineLimit5)
             {
                 transform.Translate(Vector3.back * Time.deltaTime * Speed);
-                if (Y >= LineLimit5)
+                if (transform.position.y >= LineLimit5)
                 {
                     transform.position = SnapPosition5;
                 }
@@ -141,7 +140,7 @@ public class Cursor : MonoBehaviour {
             if (Y > LineLimit5 + 0.11f)
             {
                 transform.Translate(Vector3.forward * Time.deltaTime * Speed);
-                if (Y <= LineLimit5 + 0.11f)
+                if (transform.position.y <= LineLimit5 + 0.11f)
                 {
                     transform.position = SnapPosition5;
                 }

@@ -48,17 +48,16 @@ public class GravityGun : MonoBehaviour
 		animation[Close.name].layer = 10;
 		animation[Close.name].weight = 1.0F;
 
-		// Only the += handlers stay attached, so fireA and fireB stay true once they are set.
 		ButtonFire.ControllerMovedEvent += (vector3, controller) => { 
 			fireA = true;
 		};
-		ButtonFire.ControllerMovedEvent -= (vector3, controller) => { 
+		ButtonFire.FingerLiftedEvent += (controller) => { 
 			fireA = false;
 		};
 		ButtonReload.ControllerMovedEvent += (vector3, controller) => { 
 			fireB = true;
 		};
-		ButtonReload.ControllerMovedEvent -= (vector3, controller) => { 
+		ButtonReload.FingerLiftedEvent += (controller) => { 
 			fireB = false;
 		};
 	}

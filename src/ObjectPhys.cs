@@ -46,13 +46,14 @@ public class ObjectPhys : MonoBehaviour {
 			obj.transform.rotation = Gun.transform.rotation;
 			animation.CrossFade(open.name);
 		}
-		// The object is copied from obj before the Destroy takes effect at the end of the frame.
-		// After that, obj points to the destroyed object, not to the new copy.
+		// The object is copied from obj before the Destroy takes effect at the end of the frame;
+		// obj is the thrown copy from then on.
 		if (State == 1 && Input.GetKeyDown(KeyCode.T)){
 			Destroy(obj);
 			GameObject bullet;
 			bullet = (GameObject)Instantiate(obj,Gun.position,Gun.rotation);
 			bullet.rigidbody.velocity = Gun.transform.TransformDirection(Vector3.forward * impulse );
+			obj = bullet;
 			State = 0;
 			animation.CrossFade(fire.name);
 		}

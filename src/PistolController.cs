@@ -82,9 +82,11 @@ public class PistolController : MonoBehaviour  {
 			if (Physics.Raycast (Gun.position , fwd,out Hit, impulse)){
 				if (Hit.collider){
 					if (!networkView.isMine){
-						// This assumes every hit collider carries a Health component, and damage
-						// is applied only when this networkView is not owned locally.
-						Hit.collider.GetComponent<Health>().HP -= Damage1;
+						// Only a hit that carries Health takes damage, and only when this
+						// networkView is not owned locally.
+						Health target = Hit.collider.GetComponent<Health>();
+						if (target != null)
+						target.HP -= Damage1;
 					}
 				}
 			}

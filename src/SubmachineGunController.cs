@@ -84,8 +84,10 @@ public class SubmachineGunController : MonoBehaviour {
 			Vector3 fwd = Gun.TransformDirection(Vector3.forward);
 			if (Physics.Raycast (Gun.position , fwd, out Hit, impulse)){ 
 				if (Hit.collider){
-					// Every hit collider must have an AIHealth component.
-					Hit.collider.GetComponent<AIHealth>().HP -= Damage;
+					// Only colliders carrying AIHealth take damage. Other hits are ignored.
+					AIHealth target = Hit.collider.GetComponent<AIHealth>();
+					if (target != null)
+					target.HP -= Damage;
 				}
 			}
 		}

@@ -10,11 +10,10 @@ public class inventory : MonoBehaviour {
 		
 		
 		int c = Input.touchCount;
-		// Every frame a touch rests on fono toggles again, so a held finger flips the state each
-		// frame.
+		// A touch on fono toggles once, on the frame it begins.
 		for (int i=0; i < c; i++) {
 		Touch t = Input.GetTouch (i);
-		if(fono.HitTest(t.position)){
+		if(t.phase == TouchPhase.Began && fono.HitTest(t.position)){
 				Toggle();
 			}
 			}

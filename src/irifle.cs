@@ -133,7 +133,10 @@ Screen.SetResolution(1280, 720, false);
             
         if (Hit.collider)
          {
-				 
+		// Only colliders carrying AIHealth take damage. Other hits are ignored.
+		AIHealth target = Hit.collider.GetComponent<AIHealth>();
+		if (target != null)
+		target.HP-=Damage;	 
 					}
             }
 			

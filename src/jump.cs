@@ -46,8 +46,7 @@ public class jump : MonoBehaviour {
 		
 		{
 			player.GetComponent<CharacterController>().height = down;
-			// Sets the camera's world position, not its position relative to the player.
-			camera.transform.position = new Vector3(0 , downC , 0);// смена камеры
+			camera.transform.localPosition = new Vector3(0 , downC , 0);// смена камеры
 		}
 		if(!crouch){
 			player.GetComponent<CharacterController>().height += CrouchStep;
@@ -61,7 +60,7 @@ public class jump : MonoBehaviour {
 		
 		{
 			player.GetComponent<CharacterController>().height = up;
-			camera.transform.position = new Vector3(0 , upC , 0);// смена камеры
+			camera.transform.localPosition = new Vector3(0 , upC , 0);// смена камеры
 		}
 
 		

@@ -97,12 +97,15 @@ private RaycastHit Hit;
 				
 				Vector3 fwd = Gun.TransformDirection(Vector3.forward);
 
-        // The ray length uses impulse, not a distance field. A hit changes no state.
+        // The ray length uses impulse, not a distance field.
         if (Physics.Raycast (Gun.position, fwd, out Hit, impulse)) 
             
         if (Hit.collider)
          {
-				 
+		// Only colliders carrying AIHealth take damage. Other hits are ignored.
+		AIHealth target = Hit.collider.GetComponent<AIHealth>();
+		if (target != null)
+		target.HP-=Damage;	 
 					}
             }
 			

@@ -88,13 +88,14 @@ public class MenuTests : Scene
 		Cursor cursor = Obj ("cursor").AddComponent<Cursor> ();
 		cursor.transform.eulerAngles = new Vector3 (90, 0, 0);
 		cursor.Speed = 10;
-		cursor.LineLimit2 = 0.95f;
+		cursor.LineLimit2 = 1.05f;
+		cursor.SnapPosition2 = new Vector3 (0, 1.1f, 0);
 		Engine.Step ();
 		Cursor.PStroka = 2;
 		Engine.Steps (3);
 		Assert.Equal (0.6f, cursor.transform.position.y, 3);
 		Engine.Steps (10);
-		Assert.Equal (1, cursor.transform.position.y, 3);
+		Assert.Equal (cursor.SnapPosition2, cursor.transform.position);
 		Assert.Equal (2, cursor.OStroka);
 	}
 

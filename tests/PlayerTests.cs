@@ -85,6 +85,8 @@ public class PlayerTests : Scene
 		Tap (KeyCode.I);
 		Input.Touch (1, new Vector2 (50, 50));
 		Engine.Step ();
+		Input.Lift (1);
+		Engine.Step ();
 		Assert.True (icon.fonarik.enabled);
 		Assert.Equal (new[] { "off", "on" }, Engine.Heard);
 	}
@@ -92,12 +94,13 @@ public class PlayerTests : Scene
 	[Fact]
 	public void JumpRisesAndCrouchStopsAtDownThenStandsToUp ()
 	{
-		GameObject player = Obj ("player");
+		GameObject player = Obj ("player", 10, 0, -4);
 		CharacterController body = player.AddComponent<CharacterController> ();
 		jump j = Obj ("pad").AddComponent<jump> ();
 		j.skin = Skin (5);
 		j.player = player;
 		j.camera = Obj ("camera");
+		j.camera.transform.parent = player.transform;
 		j.jmpSpeed = 0.1f;
 		j.JumpDuration = 0.45f;
 		j.down = 1;
@@ -114,11 +117,11 @@ public class PlayerTests : Scene
 		Input.Click (1150, 650);
 		Engine.Steps (8);
 		Assert.Equal (1, body.height);
-		Assert.Equal (0.5f, j.camera.transform.position.y);
+		Assert.Equal (new Vector3 (0, 0.5f, 0), j.camera.transform.localPosition);
 		Input.Click (1150, 650);
 		Engine.Steps (8);
 		Assert.Equal (2, body.height);
-		Assert.Equal (1.5f, j.camera.transform.position.y);
+		Assert.Equal (new Vector3 (0, 1.5f, 0), j.camera.transform.localPosition);
 	}
 
 	[Fact]

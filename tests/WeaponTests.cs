@@ -146,6 +146,21 @@ public class WeaponTests : Scene
 	}
 
 	[Fact]
+	public void PistolControllerAndSubmachineGunShootAWallWithoutFault ()
+	{
+		PistolController gun = Arm<PistolController> ();
+		gun.gameObject.AddComponent<NetworkView> ().isMine = false;
+		SubmachineGunController smg = Arm<SubmachineGunController> ();
+		smg.pistola.AddComponent<magaz> ().roundsLeft = 50;
+		Obj ("wall", 0, 0, 5).AddComponent<BoxCollider> ();
+		Press (gun.ButtonFire);
+		Engine.Step ();
+		Assert.Equal (16, gun.Ammo);
+		Assert.Equal (16, smg.Ammo);
+		Assert.Empty (Engine.Logged);
+	}
+
+	[Fact]
 	public void PistolHurtsAIHealthAndShowsTheMagazReserve ()
 	{
 		pistol gun = Arm<pistol> ();
@@ -181,9 +196,13 @@ public class WeaponTests : Scene
 	public void RevolverReloadsFor3Point3Seconds ()
 	{
 		revolver gun = Arm<revolver> ();
+		gun.Damage = 3;
+		AIHealth target = Target<AIHealth> (5);
+		target.HP = 10;
 		Press (gun.ButtonFire);
 		Engine.Step ();
 		Assert.Equal (16, gun.Ammo);
+		Assert.Equal (7, target.HP);
 		Press (gun.ButtonReload);
 		Engine.Step ();
 		Assert.Equal (63, gun.Magazine);
@@ -201,9 +220,13 @@ public class WeaponTests : Scene
 	public void IrifleFiresAndThrowsItsAlternateBullet ()
 	{
 		irifle gun = Arm<irifle> ();
+		gun.Damage = 3;
+		AIHealth target = Target<AIHealth> (5);
+		target.HP = 10;
 		Press (gun.ButtonFire);
 		Engine.Step ();
 		Assert.Equal (16, gun.Ammo);
+		Assert.Equal (7, target.HP);
 		Engine.Steps (30);
 		Press (gun.AltFireButton);
 		Engine.Step ();
@@ -275,8 +298,11 @@ public class WeaponTests : Scene
 		gun.Distance = 10;
 		gun.impulse = 20;
 		Rigidbody body = Target<Rigidbody> (3);
+		Press (gun.ButtonFire);
+		Engine.Steps (5);
+		Assert.Equal (2.5f, body.transform.position.z, 3);
 		Input.HoldMouse (1, true);
-		Engine.Steps (4);
+		Engine.Steps (3);
 		Assert.Equal (1, body.transform.position.z, 3);
 		Assert.Equal (0, body.drag);
 		Engine.Step ();
@@ -314,7 +340,11 @@ public class WeaponTests : Scene
 		Tap (KeyCode.E);
 		Assert.Equal (1, phys.State);
 		Tap (KeyCode.T);
-		Assert.Equal (new Vector3 (0, 0, 10), Shot ("target").rigidbody.velocity);
-		Assert.True (phys.obj == null && phys.State == 0);
+		GameObject copy = Shot ("target");
+		Assert.Equal (new Vector3 (0, 0, 10), copy.rigidbody.velocity);
+		copy.transform.position = new Vector3 (0, 0, 5);
+		Tap (KeyCode.E);
+		Engine.Step ();
+		Assert.Equal (phys.Gun.position, copy.transform.position);
 	}
 }

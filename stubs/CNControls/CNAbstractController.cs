@@ -1,6 +1,6 @@
 // Stand-in of the outside touch-controls package (CN controls): a small working replacement written
 // from its callers in src/. A touch that begins in the control's screen zone takes it; while that
-// finger stays down the axes are its offset from the zone's centre, -1..1.
+// finger stays down the axes are its offset from the zone's centre, -1..1; lifting it raises FingerLiftedEvent.
 using System;
 using UnityEngine;
 
@@ -11,6 +11,7 @@ public abstract class CNAbstractController : MonoBehaviour
 
 	public event Action<Vector3, CNAbstractController> ControllerMovedEvent;
 	public event Action<CNAbstractController> FingerTouchedEvent;
+	public event Action<CNAbstractController> FingerLiftedEvent;
 
 	Vector3 axes;
 	int finger = -1;
@@ -42,6 +43,7 @@ public abstract class CNAbstractController : MonoBehaviour
 		}
 		finger = -1;
 		axes = Vector3.zero;
+		if (FingerLiftedEvent != null) FingerLiftedEvent (this);
 	}
 
 	static float Offset (float at, float start, float size)
