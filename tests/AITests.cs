@@ -14,14 +14,14 @@ public class AITests : Scene
 		ai.sound = new[] { Sound ("step") };
 		ai.timeStepSound = 0.1f;
 		ai.distWalk = 10;
-		for (int i = 1; i <= 6; i++) {
-			ai.transform.position = new Vector3 (0, 1, i * 0.1f);
-			Engine.Step ();
-		}
+		Engine.Steps (6);
 		Assert.Equal (player.transform.position, ai.agent.destination);
 		Assert.Equal (new[] { "step" }, Engine.Heard);
+		Engine.Steps (70);
+		Assert.Equal (player.transform.position, ai.transform.position);
+		int heard = Engine.Heard.Count;
 		Engine.Steps (10);
-		Assert.Single (Engine.Heard);
+		Assert.Equal (heard, Engine.Heard.Count);
 		player.transform.position = new Vector3 (0, 1, 20);
 		Engine.Step ();
 		Assert.Equal (new Vector3 (0, 1, 5), ai.agent.destination);

@@ -330,7 +330,7 @@ namespace UnityEngine
 			Logged.Add (line);
 		}
 
-		/// <summary>One frame: Start, FixedUpdate and the physics step, Update, LateUpdate, OnGUI, then the frame's destroys.</summary>
+		/// <summary>One frame: Start, FixedUpdate and the physics step, Update, the agents' walk, LateUpdate, OnGUI, then the frame's destroys.</summary>
 		public static void Step ()
 		{
 			Time.time += Time.deltaTime;
@@ -341,6 +341,7 @@ namespace UnityEngine
 			Physics.Simulate ();
 			Time.deltaTime = frame;
 			Run ("Update");
+			NavMeshAgent.Walk ();
 			Run ("LateUpdate");
 			Drawn.Clear ();
 			Run ("OnGUI");

@@ -1,7 +1,8 @@
-// Stand-in of the Unity 4 engine: renderers, lights, cameras, sound and animation. They keep what the
-// scripts set; the speaker prints the name of each clip played.
+// Stand-in of the Unity 4 engine: renderers, lights, cameras, sound, animation and navigation agents.
+// They keep what the scripts set; the speaker prints the name of each clip played.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -87,9 +88,26 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>Once given a destination, walks its object there in a straight line (no mesh, no obstacles), facing the way it goes.</summary>
 	public class NavMeshAgent : Behaviour
 	{
-		public Vector3 destination;
+		public float speed = 3.5f;
+		Vector3 target;
+		bool going;
+
+		public Vector3 destination { get { return target; } set { target = value; going = true; } }
+
+		/// <summary>The frame's walk of every enabled agent on an active object, stopping on its destination.</summary>
+		internal static void Walk ()
+		{
+			foreach (GameObject go in Engine.objects.Where (o => o.activeInHierarchy).ToList ())
+				foreach (NavMeshAgent agent in go.components.OfType<NavMeshAgent> ().Where (a => a.enabled && a.going)) {
+					Vector3 way = agent.target - go.transform.position;
+					float step = agent.speed * Time.deltaTime;
+					if (way.x != 0 || way.z != 0) go.transform.rotation = Quaternion.LookRotation (new Vector3 (way.x, 0, way.z));
+					go.transform.position = way.magnitude <= step ? agent.target : go.transform.position + way.normalized * step;
+				}
+		}
 	}
 
 	public class HideInInspector : Attribute { }
