@@ -69,8 +69,8 @@ public class Button : MonoBehaviour
 										if (lift.transform.position.y >= vector1.y) {
 												if (lift.transform.position.z >= vector1.z) {
 														lift.transform.position = vector1;
-														doorLeft.transform.position += doorLeftV;
-														doorRight.transform.position -= doorRightV;
+														doorLeft.transform.position = doorLeftVC + doorLeftV;
+														doorRight.transform.position = doorRightVC - doorRightV;
 												}
 										}
 								}
@@ -82,8 +82,8 @@ public class Button : MonoBehaviour
 										if (lift.transform.position.y <= vector0.y) {
 												if (lift.transform.position.z <= vector0.z) {
 														lift.transform.position = vector0;
-														doorLeft.transform.position -= doorLeftV;
-														doorRight.transform.position += doorRightV;
+														doorLeft.transform.position = doorLeftVC - doorLeftV;
+														doorRight.transform.position = doorRightVC + doorRightV;
 												}
 										}
 								}
@@ -102,6 +102,12 @@ public class Button : MonoBehaviour
 				if (col.CompareTag ("Player"))
 			colu = true;
 				else
+						colu = false;
+		}
+
+		void OnTriggerExit (Collider col)
+		{
+				if (col.CompareTag ("Player"))
 						colu = false;
 		}
 

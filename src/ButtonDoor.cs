@@ -26,18 +26,17 @@ public class ButtonDoor : MonoBehaviour
 		public Texture OpenTexture;
 		public Texture ClosedTexture;
 
-		void OnTriggerEnter ()
+		void OnTriggerEnter (Collider col)
 		{
-				// Tests only that PlayerObject is assigned, so any collider entering the trigger
-				// sets player.
-				if (PlayerObject) {
+				// Only PlayerObject entering or leaving the trigger sets or clears player.
+				if (col.gameObject == PlayerObject) {
 						player = true;
 				}
 		}
 
-		void OnTriggerExit ()
+		void OnTriggerExit (Collider col)
 		{
-				if (PlayerObject) {
+				if (col.gameObject == PlayerObject) {
 						player = false;
 				}
 		}

@@ -29,6 +29,7 @@ public class GravityGun : MonoBehaviour
 	public float impulse;
 	public float Distance;
 	RaycastHit Hit;
+	AudioClip played;
 	public bool Podobral;
 	public bool fireA;
 	public bool fireB;
@@ -114,7 +115,8 @@ public class GravityGun : MonoBehaviour
 					}
 				}
 				
-				// Sound plays once per frame while the ray hits something.
+				// The open or close sound plays once each time the ray turns between a rigidbody
+				// and anything else.
 				Sound();
 			}
 			else 
@@ -128,11 +130,15 @@ public class GravityGun : MonoBehaviour
 	{
 		if (Hit.collider.GetComponent<Rigidbody>())
 		{
+			if (played != OpenSound)
 			audio.PlayOneShot(OpenSound);
+			played = OpenSound;
 		}
 		else
 		{
+			if (played != CloseSound)
 			audio.PlayOneShot(CloseSound);
+			played = CloseSound;
 		}
 	}
 }

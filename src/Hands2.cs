@@ -43,10 +43,10 @@ public class Hands2 : MonoBehaviour {
 		}
 		
 		// Recomputed every frame before Reload reads it. For example, AmmoMax 30 and Ammo 12 give
-		// 18. When Magazine is at or below MagazineMin, the whole Magazine is used instead, so
+		// 18. When Magazine holds fewer rounds than that, the whole Magazine is used instead, so
 		// Magazine 10 gives 10.
 		Vsala = AmmoMax - Ammo; // кол-во патронов в обоиме недостающих
-		if(Magazine <= MagazineMin){ // если патронов в магазине меньше чем в обойме то дать то что есть
+		if(Magazine < Vsala){ // если патронов в магазине меньше чем недостаёт в обойме то дать то что есть
 			Vsala = Magazine;
 		}
 		int c = Input.touchCount;

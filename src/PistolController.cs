@@ -64,7 +64,7 @@ public class PistolController : MonoBehaviour  {
 		bool k = true;
 		// normal fire
 		Vsala = AmmoMax - Ammo;
-		if(Magazine <= MagazineMin ){
+		if(Magazine < Vsala ){
 			Vsala = Magazine;
 		}
 		// Shots are spaced at least reloadt seconds apart, measured from the last shot time in
@@ -111,11 +111,11 @@ public class PistolController : MonoBehaviour  {
 		}
 		// Auto reload
 		if(Magazine > 0 && Ammo <=0){
-			Reload();
 			reloadA = true;
+			Reload();
 		}
 		// Reload
-		if (reloadA && Ammo < AmmoMax){
+		if (reloadA && Ammo < AmmoMax && Magazine > 0){
 			Reload();
 			reloadT += Time.deltaTime;
 		}
@@ -123,7 +123,7 @@ public class PistolController : MonoBehaviour  {
 			reloadT += Time.deltaTime;
 		}
 		// The reload stays active until about 2.3 seconds have built up in reloadT, and reloadT
-		// gains time twice per frame while ammo is short.
+		// gains time twice per frame while ammo is short and Magazine has rounds.
 		if (reloadT >=2.3f){
 			reloadA =false;
 		}
@@ -131,7 +131,7 @@ public class PistolController : MonoBehaviour  {
 	
 	/// <summary>
 	/// Rounds move only while reloadA is set. The sound plays on every call, and Update makes a
-	/// call each frame of an active reload.
+	/// call each frame of an active reload while Magazine has rounds.
 	/// </summary>
 	public void Reload(){
 		audio.PlayOneShot(reload);

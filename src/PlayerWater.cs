@@ -12,15 +12,17 @@ public class PlayerWater : MonoBehaviour
 		{
 				Ray ray = new Ray (transform.position, transform.up);
 				RaycastHit hit;
-				// Fog turns on only when the ray hits something not named "water"; a "water" hit
-				// leaves fog as it was.
+				// Fog turns on when the ray up hits the "water" surface, and off when it hits
+				// anything else or nothing.
 				if (Physics.Raycast (ray, out hit, Distance)) {
 						if (hit.collider.name == "water") {
+								WaterFog.enabled = true;
+								WaterFogSecondary.enabled = true;
 								Global.stats = true;
 						}
 						if (hit.collider.name != "water") {
-								WaterFog.enabled = true;
-								WaterFogSecondary.enabled = true;
+								WaterFog.enabled = false;
+								WaterFogSecondary.enabled = false;
 								Global.stats = false;
 						}
 				} else {

@@ -15,9 +15,11 @@ public class StatsWater : MonoBehaviour {
 			WaterObject.transform.localEulerAngles = (start);  
 			sound.SetActive(false);
 		}
-		 // The flag is cleared after use, so the water stays in its end pose only on frames that
-		 // follow a trigger-stay contact with the player.
-		 Active = false;
+	}
+	// The flag is cleared before each physics step, so the water stays in its end pose while a
+	// trigger-stay contact with the player goes on.
+	void FixedUpdate () {
+		Active = false;
 	}
 	void OnTriggerStay(Collider col){
 		if (col.CompareTag("Player")) {

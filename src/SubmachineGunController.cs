@@ -69,7 +69,7 @@ public class SubmachineGunController : MonoBehaviour {
 		// normal fire
 		Magazine = pistola.GetComponent<magaz>().roundsLeft;
 		Vsala = AmmoMax - Ammo;
-		if(Magazine <= MagazineMin ){
+		if(Magazine < Vsala ){
 			Vsala = Magazine;
 		}
 		if (fireA == k && Time.time > reloadt + Shoot && Ammo > 0 && !reloadA ){
@@ -112,11 +112,11 @@ public class SubmachineGunController : MonoBehaviour {
 		}
 		// Auto reload
 		if(Magazine > 0 && Ammo <=0){
-			Reload();
 			reloadA = true;
+			Reload();
 		}
 	// Reload
-		if (reloadA && Ammo < AmmoMax){
+		else if (reloadA && Ammo < AmmoMax && Magazine > 0){
 			Reload();
 			reloadT += Time.deltaTime;
 		}

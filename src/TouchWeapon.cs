@@ -64,7 +64,7 @@ public GUITexture ButtonReload;
 		  inv.SetActive(false);
 		  }
 		  Vsala=AmmoMax-Ammo;
-		if (Magazine<=MagazineMin)
+		if (Magazine<Vsala)
         Vsala = Magazine; 
 			
 	

@@ -1,6 +1,7 @@
 using UnityEngine;  
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 
 public class VBSPEntity : MonoBehaviour
 {
@@ -24,7 +25,7 @@ public class VBSPEntity : MonoBehaviour
       string[] origins = Description[Description.FindIndex(n => n == "origin") + 1].Split(' ');
       // Source units are scaled by worldScale with Y and Z swapped. With 0.01, "100 200 300"
       // becomes (-1, 3, -2).
-      loc = new Vector3(-float.Parse(origins[0]) * VBSPSettings.worldScale,float.Parse(origins[2]) * VBSPSettings.worldScale,-float.Parse(origins[1]) * VBSPSettings.worldScale);
+      loc = new Vector3(-float.Parse(origins[0], CultureInfo.InvariantCulture) * VBSPSettings.worldScale,float.Parse(origins[2], CultureInfo.InvariantCulture) * VBSPSettings.worldScale,-float.Parse(origins[1], CultureInfo.InvariantCulture) * VBSPSettings.worldScale);
       transform.position = loc;
     } 
     if (this.classname == "func_wall")

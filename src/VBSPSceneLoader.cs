@@ -25,10 +25,14 @@ public class VBSPSceneLoader : MonoBehaviour
   public void Load()
   {
     settingLoader         = this.GetComponent<VBSPSettings>();
+    VBSPEntities.Clear();
+    VBSPLModels.Clear();
 
 	Debug.Log (VBSPSettings.dataPath+VBSPSettings.modName+VBSPSettings.mapName+".bsp");
 	// The path is plain concatenation, such as "E:" + "/lostcoast/" + "d2_LostCoast" + ".bsp".
 	binReader             = new BinaryReader(File.Open(VBSPSettings.dataPath+VBSPSettings.modName+VBSPSettings.mapName+".bsp",FileMode.Open));
+    try
+    {
     headerLump            = ReadHeader();
     
     ReadEntities();
@@ -39,8 +43,11 @@ public class VBSPSceneLoader : MonoBehaviour
     {
       LoadEntity(i);
     }
-	
+    }
+    finally
+    {
     binReader.BaseStream.Dispose();
+    }
   }
 
   public void WorldSpawn(List<string> data)
@@ -83,7 +90,7 @@ public class VBSPSceneLoader : MonoBehaviour
     // Only entities whose first key is "model" are treated as brush models.
     if (Description[0]=="model")
     {
-      GameObject entity = GameObject.Find(Description[Description.FindIndex(n => n == "model") + 1]);
+      GameObject entity = mapObject.transform.Find(Description[Description.FindIndex(n => n == "model") + 1]).gameObject;
 
       VBSPEntity entityScript = entity.AddComponent<VBSPEntity>();
       // The model id comes from the object name, so "*3" gives 3.

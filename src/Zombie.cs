@@ -44,9 +44,11 @@ public GameObject player;
 				
 				if (Physics.Raycast(Gun.position, forward, out Hit, Distance)) {
 					if (Hit.collider) {
-						// Whatever the ray hits must carry Health. Damage is a random entry from
-						// Damage, so that array must not be empty.
-						Hit.collider.GetComponent<Health>().HP -= Damage[Random.Range(0, Damage.Length)];
+						// Only a hit that carries Health takes damage. Damage is a random entry
+						// from Damage, so that array must not be empty.
+						Health target = Hit.collider.GetComponent<Health>();
+						if (target != null)
+						target.HP -= Damage[Random.Range(0, Damage.Length)];
 					}
 				}
 			}

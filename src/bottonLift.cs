@@ -50,6 +50,13 @@ public class bottonLift : MonoBehaviour
 						colu = false;
 				}
 		}
+
+		void OnTriggerExit (Collider col)
+		{
+				if (col.CompareTag ("Player")) {
+						colu = false;
+				}
+		}
 	
 		void OnMouseDown ()
 		{

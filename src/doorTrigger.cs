@@ -20,18 +20,17 @@ public class doorTrigger : MonoBehaviour
 		public AudioSource close;
 		public bool cls = false;
 	
-		void OnTriggerEnter ()
+		void OnTriggerEnter (Collider col)
 		{
-				// Tests only that PlayerObject is assigned, so any collider entering or leaving
-				// drives the door.
-				if (PlayerObject) {
+				// Only PlayerObject entering or leaving drives the door.
+				if (col.gameObject == PlayerObject) {
 						open = true;
 				}
 		}
 
-		void OnTriggerExit ()
+		void OnTriggerExit (Collider col)
 		{
-				if (PlayerObject) {
+				if (col.gameObject == PlayerObject) {
 						open = false;
 				}
 		}

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 public class entReader : MonoBehaviour
@@ -56,7 +57,7 @@ public class entReader : MonoBehaviour
 				// The values are kept in the map's axis order with Z up. They are remapped to
 				// Unity's Y-up axes and scaled by 0.03, so "100 200 300" becomes (-3, 9, -6).
 				string[] _origin =  p.Value.Split(' ');
-				Ent.origin = new Vector3(-float.Parse(_origin[0])*0.03f, float.Parse(_origin[2])*0.03f, -float.Parse(_origin[1])*0.03f);
+				Ent.origin = new Vector3(-float.Parse(_origin[0], CultureInfo.InvariantCulture)*0.03f, float.Parse(_origin[2], CultureInfo.InvariantCulture)*0.03f, -float.Parse(_origin[1], CultureInfo.InvariantCulture)*0.03f);
 			 }
 			 
 			 if(p.Name == "_light")
@@ -76,7 +77,7 @@ public class entReader : MonoBehaviour
 			 if(p.Name == "landmark"){Ent.landmark = p.Value;}
 			 
 			 if(p.Name == "angle"){Ent.angle = int.Parse(p.Value);}
-			 if(p.Name == "pitch"){Ent.pitch = float.Parse(p.Value);}
+			 if(p.Name == "pitch"){Ent.pitch = float.Parse(p.Value, CultureInfo.InvariantCulture);}
 			 
 			 if(p.Name == "renderamt"){Ent.renderamt = int.Parse(p.Value);}
 			 if(p.Name == "rendermode"){Ent.rendermode = int.Parse(p.Value);}

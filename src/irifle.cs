@@ -108,7 +108,7 @@ Screen.SetResolution(1280, 720, false);
 	    // RESULT AMMO OBCHET OTDACHI
 	   
 	 Vsala=AmmoMax-Ammo;
-     if (Magazine<=MagazineMin)
+     if (Magazine<Vsala)
         Vsala = Magazine; 
 
 
@@ -181,14 +181,14 @@ Screen.SetResolution(1280, 720, false);
 		if ( Magazine > 0 & Ammo <= 0)
 			
             {
-			Reload();
 			reloadA=true;
+			Reload();
 			}
 			  
 			  
-			 // Reload runs every frame while reloadA is set and Ammo is below max, and the reload
-			 // sound is played each time.
-			 if (reloadA & Ammo < AmmoMax )
+			 // Reload runs every frame while reloadA is set, Ammo is below max and Magazine has
+			 // rounds, and the reload sound is played each time.
+			 if (reloadA & Ammo < AmmoMax & Magazine > 0 )
 				{
 				
 				
@@ -206,7 +206,7 @@ Screen.SetResolution(1280, 720, false);
 				
 				}			
 				// reloadT is added in two branches, so it can grow by twice deltaTime per frame
-				// and reach 2.3 in about 1.15 s of real time.
+				// while the clip is filled, and by deltaTime once it is full.
 				if (reloadT>=2.3f)
 				{
 				reloadA=false;

@@ -102,7 +102,7 @@ public CNButton ButtonReload;
 	    // RESULT AMMO OBCHET OTDACHI
 	   
 	 Vsala=AmmoMax-Ammo;
-     if (Magazine<=MagazineMin)
+     if (Magazine<Vsala)
         Vsala = Magazine; 
 
 
@@ -151,12 +151,12 @@ public CNButton ButtonReload;
 		if ( Magazine > 0 & Ammo <= 0 )
 			
             {
-			Reload();
 			reloadA=true;
+			Reload();
 			}
 			  
 			  
-			 if (reloadA & Ammo < AmmoMax )
+			 else if (reloadA & Ammo < AmmoMax & Magazine > 0 )
 				{
 				
 				
@@ -173,7 +173,7 @@ public CNButton ButtonReload;
 				reloadT+=Time.deltaTime;
 				
 				}			
-				// Paired increments make this about 1.15 s of real time.
+				// Increments pair only while the clip is filled, so this is about 2.3 s of real time.
 				if (reloadT>=2.3f)
 				{
 				reloadA=false;

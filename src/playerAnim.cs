@@ -356,8 +356,8 @@ public class playerAnim : MonoBehaviour
 				shot.SetActive(false);
 				rpg.SetActive(false);
 				gren.SetActive(false);
-				cros.SetActive(true);
-				phys.SetActive(false);
+				cros.SetActive(false);
+				phys.SetActive(true);
 				slam.SetActive(false);
 			}
 			if(inv.GetComponent<inventar>().SelectedSlot == 11)
@@ -372,8 +372,8 @@ public class playerAnim : MonoBehaviour
 				rpg.SetActive(false);
 				gren.SetActive(false);
 				cros.SetActive(false);
-				phys.SetActive(true);
-				slam.SetActive(false);
+				phys.SetActive(false);
+				slam.SetActive(true);
 			}
 			#region Джойстик
 			// The outer test accepts any non-zero stick value. The inner tests need more than 0.1
@@ -494,52 +494,52 @@ public class playerAnim : MonoBehaviour
 			{
 				if(inv.GetComponent<inventar>().SelectedSlot == 1)
 				{
-					animation.CrossFade(idleCrowbarCentre.name);
+					animation.CrossFade(idleCrowbarCentre.name, 0.3f, PlayMode.StopAll);
 				}
 				
 				if(inv.GetComponent<inventar>().SelectedSlot == 2)
 				{
-					animation.CrossFade(idlePistolCentre.name);
+					animation.CrossFade(idlePistolCentre.name, 0.3f, PlayMode.StopAll);
 				}
 				
 				if(inv.GetComponent<inventar>().SelectedSlot == 3)
 				{
-					animation.CrossFade(idle357Centre.name);
+					animation.CrossFade(idle357Centre.name, 0.3f, PlayMode.StopAll);
 				}
 				
 				if(inv.GetComponent<inventar>().SelectedSlot == 4)
 				{
-					animation.CrossFade(idleSmgCentre.name);
+					animation.CrossFade(idleSmgCentre.name, 0.3f, PlayMode.StopAll);
 				}
 				
 				if(inv.GetComponent<inventar>().SelectedSlot == 5)
 				{
-					animation.CrossFade(idleIrifleCentre.name);
+					animation.CrossFade(idleIrifleCentre.name, 0.3f, PlayMode.StopAll);
 				}
 				
 				if(inv.GetComponent<inventar>().SelectedSlot == 6)
 				{
-					animation.CrossFade(idleShotCentre.name);
+					animation.CrossFade(idleShotCentre.name, 0.3f, PlayMode.StopAll);
 				}
 				
 				if(inv.GetComponent<inventar>().SelectedSlot == 9)
 				{
-					animation.CrossFade(idleRpgCentre.name);
+					animation.CrossFade(idleRpgCentre.name, 0.3f, PlayMode.StopAll);
 				}
 				
 				if(inv.GetComponent<inventar>().SelectedSlot == 8)
 				{
-					animation.CrossFade(idleGrenadeCentre.name);
+					animation.CrossFade(idleGrenadeCentre.name, 0.3f, PlayMode.StopAll);
 				}
 				
 				if(inv.GetComponent<inventar>().SelectedSlot == 10)
 				{
-					animation.CrossFade(idlePhysCentre.name);
+					animation.CrossFade(idlePhysCentre.name, 0.3f, PlayMode.StopAll);
 				}
 				
 				if(inv.GetComponent<inventar>().SelectedSlot == 11)
 				{
-					animation.CrossFade(idleCrosCentre.name);
+					animation.CrossFade(idleSlamCentre.name, 0.3f, PlayMode.StopAll);
 				}
 			}
 		}

@@ -79,7 +79,7 @@ private RaycastHit Hit;
 	    // RESULT AMMO OBCHET OTDACHI
 	   
 	 Vsala=AmmoMax-Ammo;
-     if (Magazine<=MagazineMin)
+     if (Magazine<Vsala)
         Vsala = Magazine; 
 
 
@@ -128,12 +128,12 @@ private RaycastHit Hit;
 		if ( Magazine > 0 & Ammo <= 0)
 			
             {
-			Reload();
 			reloadA=true;
+			Reload();
 			}
 			  
 			  
-			 if (reloadA & Ammo < AmmoMax )
+			 if (reloadA & Ammo < AmmoMax & Magazine > 0 )
 				{
 				
 				
@@ -150,8 +150,8 @@ private RaycastHit Hit;
 				reloadT+=Time.deltaTime;
 				
 				}			
-				// Longer than the pistol's. With the two increments per frame it takes about 1.65
-				// s of real time.
+				// Longer than the pistol's. Once the clip is full reloadT gains once per frame, so
+				// it takes about 3.3 s of real time.
 				if (reloadT>=3.3f)
 				{
 				reloadA=false;

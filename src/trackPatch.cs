@@ -8,7 +8,7 @@ public class trackPatch : MonoBehaviour
 		void OnDrawGizmos ()
 		{
 	
-				Gizmos.color = new Color (209, 0, 255, 1);
+				Gizmos.color = new Color32 (209, 0, 255, 255);
 				Gizmos.DrawCube (transform.position, new Vector3 (0.1f, 0.1f, 0.1f));		
 		
 				Gizmos.color = Color.green;

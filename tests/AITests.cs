@@ -105,5 +105,9 @@ public class AITests : Scene
 		Assert.Equal (93, player.HP);
 		Engine.Steps (10);
 		Assert.Equal (86, player.HP);
+		Obj ("wall", 0, 0, body.transform.position.z + 0.8f).AddComponent<BoxCollider> ();
+		Engine.Steps (50);
+		Assert.Equal (86, player.HP);
+		Assert.Empty (Engine.Logged);
 	}
 }

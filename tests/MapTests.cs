@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -39,8 +40,9 @@ public class MapTests : Scene
 	[Fact]
 	public void LoadButtonBuildsTheMapFromTheBsp ()
 	{
+		CultureInfo.CurrentCulture = new CultureInfo ("ru-RU");
 		WriteBsp (Path.GetTempPath () + "vbsp_box.bsp", "{ \"classname\" \"worldspawn\" }\n{ \"model\" \"*1\" \"classname\" \"func_wall\" }\n" +
-			"{ \"origin\" \"100 200 300\" \"targetname\" \"spot\" \"classname\" \"info_target\" }");
+			"{ \"origin\" \"100.0 200 300\" \"targetname\" \"spot\" \"classname\" \"info_target\" }");
 		VBSPSettings settings = Loader ("box");
 		Click ("Load");
 		GameObject map = GameObject.Find ("box");
@@ -51,6 +53,9 @@ public class MapTests : Scene
 		Assert.NotNull (wall.GetComponent<BoxCollider> ());
 		Assert.Equal (new Vector3 (-1, 3, -2), GameObject.Find ("spot").transform.position);
 		Assert.Equal (new[] { "func_wall", "info_target" }, settings.MapEntities.Select (e => e.classname));
+		Click ("Load");
+		Assert.Equal (4, settings.MapEntities.Count);
+		Assert.Single (wall.GetComponentsInChildren<VBSPEntity> ());
 	}
 
 	[Fact]
@@ -66,7 +71,8 @@ public class MapTests : Scene
 	public void EntReaderBuildsLightsDoorsAndLinkedTracksFromItsFile ()
 	{
 		string path = Path.GetTempPath () + "test.ent";
-		File.WriteAllText (path, "{\n\"classname\" \"light\"\n\"origin\" \"100 200 300\"\n\"_light\" \"255 0 0 200\"\n}\n" +
+		CultureInfo.CurrentCulture = new CultureInfo ("ru-RU");
+		File.WriteAllText (path, "{\n\"classname\" \"light\"\n\"origin\" \"100.0 200 300\"\n\"_light\" \"255 0 0 200\"\n}\n" +
 			"{\n\"classname\" \"light_spot\"\n\"_cone\" \"30\"\n\"_cone2\" \"45\"\n}\n{\n\"classname\" \"func_door\"\n\"lip\" \"10\"\n\"model\" \"*1\"\n\"angle\" \"90\"\n}\n" +
 			"{\n\"classname\" \"path_track\"\n\"targetname\" \"t1\"\n\"target\" \"t2\"\n}\n{\n\"classname\" \"path_track\"\n\"targetname\" \"t2\"\n\"target\" \"t1\"\n}\n");
 		GameObject model = Obj ("*1");

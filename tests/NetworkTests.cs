@@ -151,7 +151,14 @@ public class NetworkTests : Scene
 		Assert.Equal (3, body.runN);
 		Input.Lift (1);
 		Engine.Steps (2);
-		Assert.True (body.animation.IsPlaying ("idlePistolCentre"));
+		Assert.True (body.animation.IsPlaying ("idlePistolCentre") && !body.animation.IsPlaying ("runPistolCentre"));
+		inventar slots = body.inv.GetComponent<inventar> ();
+		slots.SelectedSlot = 10;
+		Engine.Step ();
+		Assert.True (body.phys.activeSelf && !body.cros.activeSelf);
+		slots.SelectedSlot = 11;
+		Engine.Step ();
+		Assert.True (body.slam.activeSelf && !body.phys.activeSelf && body.animation.IsPlaying ("idleSlamCentre"));
 	}
 
 	[Fact]

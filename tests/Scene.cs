@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>A fresh stand-in scene for each test, and the host's few moves.</summary>
 public class Scene
 {
-	public Scene () { Engine.Reset (); }
+	public Scene () { Engine.Reset (); System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture; }
 
 	public static GameObject Obj (string name, float x = 0, float y = 0, float z = 0)
 	{

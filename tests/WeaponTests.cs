@@ -68,6 +68,10 @@ public class WeaponTests : Scene
 		Assert.Equal (31, gun.Ammo);
 		Assert.Equal (new[] { "31", "38" }, Engine.Drawn.Select (d => d.text));
 		Assert.Equal (new[] { "fire", "fire", "reload" }, Engine.Heard);
+		gun.Ammo = 5;
+		gun.Magazine = 20;
+		Engine.Step ();
+		Assert.Equal (new[] { 25, 0 }, new[] { gun.Ammo, gun.Magazine });
 	}
 
 	[Fact]
@@ -91,7 +95,7 @@ public class WeaponTests : Scene
 	}
 
 	[Fact]
-	public void ReloadAtOrBelowMagazineMinMovesTheWholeReserve ()
+	public void TouchWeaponReloadsNoMoreThanTheClipLacks ()
 	{
 		TouchWeapon gun = Arm<TouchWeapon> ();
 		gun.ButtonFire = gun.ButtonReload = Obj ("button").AddComponent<GUITexture> ();
@@ -99,8 +103,8 @@ public class WeaponTests : Scene
 		gun.Magazine = 12;
 		Tap (KeyCode.R);
 		Engine.Step ();
-		Assert.Equal (32, gun.Ammo);
-		Assert.Equal (0, gun.Magazine);
+		Assert.Equal (30, gun.Ammo);
+		Assert.Equal (2, gun.Magazine);
 	}
 
 	[Fact]
@@ -190,6 +194,37 @@ public class WeaponTests : Scene
 		Engine.Step ();
 		Assert.Equal (13, smg.Ammo);
 		Assert.Equal (0, reserve.roundsLeft);
+	}
+
+	[Fact]
+	public void TouchGunsReloadWhatTheClipLacksOrTheReserveHoldsWithOneSound ()
+	{
+		revolver rev = Arm<revolver> ();
+		irifle rifle = Arm<irifle> ();
+		PistolController pc = Arm<PistolController> ();
+		pc.ButtonFireB = pc.ButtonReload;
+		pc.ButtonReload = rev.ButtonReload;
+		pistol pis = Arm<pistol> ();
+		SubmachineGunController smg = Arm<SubmachineGunController> ();
+		magaz pool = pis.pistola.AddComponent<magaz> (), pool2 = smg.pistola.AddComponent<magaz> ();
+		rev.Ammo = rifle.Ammo = pc.Ammo = pis.Ammo = smg.Ammo = 15;
+		rev.Magazine = rifle.Magazine = pc.Magazine = pool.roundsLeft = pool2.roundsLeft = 10;
+		Press (rev.ButtonReload);
+		Engine.Steps (5);
+		Assert.Equal (new[] { 17f, 17, 17, 17, 17 }, new[] { rev.Ammo, rifle.Ammo, pc.Ammo, pis.Ammo, smg.Ammo });
+		Assert.Equal (new[] { 8f, 8, 8, 8, 8 }, new[] { rev.Magazine, rifle.Magazine, pc.Magazine, pool.roundsLeft, pool2.roundsLeft });
+		rev.Ammo = pc.Ammo = 10;
+		rev.Magazine = pc.Magazine = 0;
+		pis.Ammo = smg.Ammo = 0;
+		pool.roundsLeft = pool2.roundsLeft = 5;
+		Engine.Steps (5);
+		Assert.Equal (new[] { 5f, 5, 0, 0 }, new[] { pis.Ammo, smg.Ammo, pool.roundsLeft, pool2.roundsLeft });
+		Engine.Steps (170);
+		rev.Ammo = pc.Ammo = rifle.Ammo = pis.Ammo = smg.Ammo = 0;
+		rev.Magazine = pc.Magazine = rifle.Magazine = pool.roundsLeft = pool2.roundsLeft = 5;
+		Engine.Steps (5);
+		Assert.Equal (new[] { 5f, 5, 5, 5, 5, 0, 0 }, new[] { rev.Ammo, pc.Ammo, rifle.Ammo, pis.Ammo, smg.Ammo, pool.roundsLeft, pool2.roundsLeft });
+		Assert.Equal (12, Engine.Heard.Count (c => c == "reload"));
 	}
 
 	[Fact]
@@ -318,7 +353,7 @@ public class WeaponTests : Scene
 		Obj ("wall", 0, 0, 5).AddComponent<BoxCollider> ();
 		Engine.Steps (2);
 		Assert.True (gun.animation.IsPlaying ("Close"));
-		Assert.Equal (new[] { "OpenSound", "CloseSound" }, Engine.Heard.Distinct ());
+		Assert.Equal (new[] { "OpenSound", "CloseSound" }, Engine.Heard);
 	}
 
 	[Fact]

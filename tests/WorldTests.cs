@@ -36,6 +36,7 @@ public class WorldTests : Scene
 		lift.doorLeft = Obj ("left");
 		lift.doorRight = Obj ("right");
 		lift.doorLeftVC = new Vector3 (0, 0, -1);
+		lift.doorLeftV = new Vector3 (1, 0, 0);
 		lift.buttonA = lift.buttonB = Call (x + 50).gameObject;
 		lift.IdleTexture = Tex ("idle");
 		lift.LoweredTexture = Tex ("lowered");
@@ -55,6 +56,7 @@ public class WorldTests : Scene
 		Assert.True (lift.buttonA.GetComponent<bottonLift> ().bttn);
 		Engine.Steps (5);
 		Assert.Equal (Vector3.zero, lift.lift.transform.position);
+		Assert.Equal (new Vector3 (-1, 0, -1), lift.doorLeft.transform.position);
 		Engine.Steps (20);
 		Assert.Equal ("idle", lift.button.renderer.materials [0].mainTexture.name);
 		Assert.Equal (lift.doorLeftVC, lift.doorLeft.transform.position);
@@ -76,11 +78,15 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void LiftAndCallButtonIgnoreAClickWithNoPlayerInside ()
+	public void LiftAndCallButtonIgnoreAClickOnceThePlayerHasLeft ()
 	{
-		Player (0, 0, 20);
+		Health player = Player ();
 		Button lift = Lift (0);
 		bottonLift call = Call (100);
+		Engine.Steps (2);
+		player.transform.position = new Vector3 (100, 0, 0);
+		Engine.Steps (2);
+		player.transform.position = new Vector3 (0, 0, 20);
 		Engine.Steps (2);
 		lift.gameObject.SendMessage ("OnMouseDown");
 		call.gameObject.SendMessage ("OnMouseDown");
@@ -238,7 +244,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void PlayerWaterTurnsTheFogOnUnderCover ()
+	public void PlayerWaterTurnsTheFogOnUnderWater ()
 	{
 		PlayerWater diver = Obj ("diver").AddComponent<PlayerWater> ();
 		diver.WaterFog = Obj ("fog").AddComponent<GlobalFog> ();
@@ -246,10 +252,10 @@ public class WorldTests : Scene
 		GameObject cover = Obj ("roof", 0, 5, 0);
 		cover.AddComponent<BoxCollider> ();
 		Engine.Step ();
-		Assert.True (diver.WaterFog.enabled && diver.WaterFogSecondary.enabled && !Global.stats);
+		Assert.False (diver.WaterFog.enabled || diver.WaterFogSecondary.enabled || Global.stats);
 		cover.name = "water";
 		Engine.Step ();
-		Assert.True (Global.stats);
+		Assert.True (diver.WaterFog.enabled && diver.WaterFogSecondary.enabled && Global.stats);
 		Object.Destroy (cover);
 		Engine.Steps (2);
 		Assert.False (diver.WaterFog.enabled || diver.WaterFogSecondary.enabled || Global.stats);

@@ -212,6 +212,7 @@ namespace UnityEngine
 
 		public Transform root { get { return parent == null ? this : parent.root; } }
 		public int childCount { get { return children.Count; } }
+		public Transform Find (string name) { return children.FirstOrDefault (c => c.gameObject.name == name); }
 
 		public Vector3 position {
 			get { return parent == null ? localPosition : parent.position + parent.rotation * localPosition; }

@@ -44,6 +44,7 @@ namespace UnityEngine
 	}
 
 	public enum WrapMode { Default = 0, Loop = 2 }
+	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 	public class AnimationClip : Object { }
 
@@ -58,7 +59,7 @@ namespace UnityEngine
 		public void AddMixingTransform (Transform mix, bool recursive) { mixingTransforms.Add (mix); }
 	}
 
-	/// <summary>A state per clip name; CrossFade makes a clip the one playing on its layer.</summary>
+	/// <summary>A state per clip name; CrossFade makes a clip the one playing on its layer, or with StopAll the only one playing.</summary>
 	public class Animation : Behaviour
 	{
 		public WrapMode wrapMode;
@@ -80,6 +81,12 @@ namespace UnityEngine
 		}
 
 		public void CrossFade (string animation) { playing [this [animation].layer] = animation; }
+
+		public void CrossFade (string animation, float fadeLength, PlayMode mode)
+		{
+			if (mode == PlayMode.StopAll) playing.Clear ();
+			CrossFade (animation);
+		}
 
 		public bool IsPlaying (string name)
 		{
