@@ -115,7 +115,7 @@ public class PistolController : MonoBehaviour  {
 			Reload();
 		}
 		// Reload
-		if (reloadA && Ammo < AmmoMax && Magazine > 0){
+		else if (reloadA && Ammo < AmmoMax && Magazine > 0){
 			Reload();
 			reloadT += Time.deltaTime;
 		}

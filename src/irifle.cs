@@ -188,7 +188,7 @@ Screen.SetResolution(1280, 720, false);
 			  
 			 // Reload runs every frame while reloadA is set, Ammo is below max and Magazine has
 			 // rounds, and the reload sound is played each time.
-			 if (reloadA & Ammo < AmmoMax & Magazine > 0 )
+			 else if (reloadA & Ammo < AmmoMax & Magazine > 0 )
 				{
 				
 				

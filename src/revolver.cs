@@ -133,7 +133,7 @@ private RaycastHit Hit;
 			}
 			  
 			  
-			 if (reloadA & Ammo < AmmoMax & Magazine > 0 )
+			 else if (reloadA & Ammo < AmmoMax & Magazine > 0 )
 				{
 				
 				

@@ -225,6 +225,12 @@ public class WeaponTests : Scene
 		Engine.Steps (5);
 		Assert.Equal (new[] { 5f, 5, 5, 5, 5, 0, 0 }, new[] { rev.Ammo, pc.Ammo, rifle.Ammo, pis.Ammo, smg.Ammo, pool.roundsLeft, pool2.roundsLeft });
 		Assert.Equal (12, Engine.Heard.Count (c => c == "reload"));
+		Engine.Steps (170);
+		rev.Ammo = rifle.Ammo = pc.Ammo = 1;
+		rev.Magazine = rifle.Magazine = pc.Magazine = 30;
+		Press (rev.ButtonFire);
+		Engine.Steps (3);
+		Assert.Equal (new[] { 17f, 17, 17, 13, 13, 13 }, new[] { rev.Ammo, rifle.Ammo, pc.Ammo, rev.Magazine, rifle.Magazine, pc.Magazine });
 	}
 
 	[Fact]
