@@ -61,7 +61,6 @@ public class PistolController : MonoBehaviour  {
 		Screen.SetResolution (1280,720,false);
 	}
 	void Update () {
-		bool k = true;
 		// normal fire
 		Vsala = AmmoMax - Ammo;
 		if(Magazine < Vsala ){
@@ -69,7 +68,7 @@ public class PistolController : MonoBehaviour  {
 		}
 		// Shots are spaced at least reloadt seconds apart, measured from the last shot time in
 		// Shoot.
-		if (fireA == k && Time.time > reloadt + Shoot && Ammo > 0 && !reloadA ){
+		if (fireA && Time.time > reloadt + Shoot && Ammo > 0 && !reloadA ){
 			animation.CrossFade(FIRE.name);
 			audio.PlayOneShot(fire);
 			Ammo -= 1;
@@ -94,7 +93,7 @@ public class PistolController : MonoBehaviour  {
 			fireA = false;
 		}
 		// alternative fire
-		if (fireB == k && Time.time > reloadt + Shoot && Ammo > 0 && !reloadA   ){
+		if (fireB && Time.time > reloadt + Shoot && Ammo > 0 && !reloadA   ){
 			animation.CrossFade(FIREA.name);
 			audio.PlayOneShot(fire);
 			// With one round left this takes Ammo to -1, and the auto reload below then fills the

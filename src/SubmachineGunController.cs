@@ -65,14 +65,13 @@ public class SubmachineGunController : MonoBehaviour {
 		Screen.SetResolution (1280,720,false);
 	}
 	void Update () {
-		bool k = true;
 		// normal fire
 		Magazine = pistola.GetComponent<magaz>().roundsLeft;
 		Vsala = AmmoMax - Ammo;
 		if(Magazine < Vsala ){
 			Vsala = Magazine;
 		}
-		if (fireA == k && Time.time > reloadt + Shoot && Ammo > 0 && !reloadA ){
+		if (fireA && Time.time > reloadt + Shoot && Ammo > 0 && !reloadA ){
 			animation.CrossFade(FIRE.name);
 			audio.PlayOneShot(fireAA);
 			Ammo -= 1;
@@ -95,7 +94,7 @@ public class SubmachineGunController : MonoBehaviour {
 			fireA = false;
 		}
 		// alternative fire
-		if (fireB == k && Time.time > reloadtA + Shoot && AmmoA > 0 && !reloadA   ){
+		if (fireB && Time.time > reloadtA + Shoot && AmmoA > 0 && !reloadA   ){
 			animation.CrossFade(FIREA.name);
 			audio.PlayOneShot(fire);
 			GameObject bullet;

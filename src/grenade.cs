@@ -25,14 +25,13 @@ void Start () {
 
 // Update is called once per frame
 void Update () { 
-	bool fire1 =true;
 	// Caps the grenade count at 5 every frame before a throw.
 	if(Ammo > 5){
 		Ammo = 5;
 		}
 
-	// fire == fire1 only checks that fire is true. Throws are spaced by reloadt seconds.
-	if((fire == fire1 && Time.time > reloadt + Shoot && Ammo >0)){ // если нажата кнопка броска, прошёл таймаут и есть гранаты
+	// Throws are spaced by reloadt seconds.
+	if((fire && Time.time > reloadt + Shoot && Ammo >0)){ // если нажата кнопка броска, прошёл таймаут и есть гранаты
 		Ammo --;
 		Shoot= Time.time;
 		GameObject bullet=(GameObject)Instantiate(Bullet, Gun.position, Gun.rotation);

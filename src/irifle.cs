@@ -102,7 +102,7 @@ Screen.SetResolution(1280, 720, false);
 }
 
     void Update ()
-    {	bool fi = true;
+    {
 	
 	
 	    // RESULT AMMO OBCHET OTDACHI
@@ -114,7 +114,7 @@ Screen.SetResolution(1280, 720, false);
 
 
 	// FIRE BUTTON
-        if (fireA == fi & Time.time> reloadt+Shoot & Ammo > 0 & !reloadA )
+        if (fireA & Time.time> reloadt+Shoot & Ammo > 0 & !reloadA )
             {
 			    	
 				animation.CrossFade(FIRE.name);
@@ -152,7 +152,7 @@ Screen.SetResolution(1280, 720, false);
 			
 			// Shares the Shoot timestamp with the primary fire, so each fire resets the cooldown
 			// for both.
-			if ( fireB == fi & Time.time> reloadtA+Shoot & AmmoA > 0 & !reloadA)
+			if ( fireB & Time.time> reloadtA+Shoot & AmmoA > 0 & !reloadA)
             {
 			  
 			    

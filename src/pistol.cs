@@ -93,7 +93,6 @@ public CNButton ButtonReload;
 
     void Update ()
     {	
-	bool fi = true;
 	// Overwritten every frame, so Magazine is only a display copy of roundsLeft.
 	Magazine=pistola.GetComponent<magaz>().roundsLeft;
 	
@@ -109,7 +108,7 @@ public CNButton ButtonReload;
 
 
 
-        if (fireA == fi & Time.time> reloadt+Shoot & Ammo > 0 & !reloadA )
+        if (fireA & Time.time> reloadt+Shoot & Ammo > 0 & !reloadA )
             {
 				
 				animation.CrossFade(FIRE.name);

@@ -73,7 +73,7 @@ private RaycastHit Hit;
 
 
     void Update ()
-    {	bool fi = true;
+    {
 	
 	
 	    // RESULT AMMO OBCHET OTDACHI
@@ -85,7 +85,7 @@ private RaycastHit Hit;
 
 
 	// FIRE BUTTON
-        if (fireA == fi & Time.time> reloadt+Shoot & Ammo > 0 & !reloadA )
+        if (fireA & Time.time> reloadt+Shoot & Ammo > 0 & !reloadA )
             {
 			    	
 				animation.CrossFade(FIRE.name);
