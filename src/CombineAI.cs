@@ -36,7 +36,7 @@ public class CombineAI : MonoBehaviour {
 			phys = false;
 		}
 		// A downward ray of length 2 serves as the ground check.
-		if(Physics.Raycast(transform.position, -Vector3.up, out hit, 2) && phys && timeStep > timeStepSound && timeStep > timeStepSound){
+		if(Physics.Raycast(transform.position, -Vector3.up, out hit, 2) && phys && timeStep > timeStepSound){
 			audio.PlayOneShot(sound[Random.Range(0, sound.Length)]);
 			timeStep = 0;
 		}

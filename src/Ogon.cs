@@ -14,7 +14,7 @@ public AudioClip Reload;
 void Update (){ 
 // Fires once per T press, spaced by reloadt. Spawns at the object named "z", which must exist in
 // the scene.
-if (Input.GetKeyDown (KeyCode.T) && ammo > 0 && Time.time > reloadt + Shot && ammo > 0) { 
+if (Input.GetKeyDown (KeyCode.T) && ammo > 0 && Time.time > reloadt + Shot) { 
 		Transform bullet1 = Instantiate (bullet, GameObject.Find("z").transform.position, Quaternion.identity) as Transform;
 		// The force is along this object's forward, not along "z", and its effect scales with the
 		// bullet's mass.
@@ -29,7 +29,6 @@ if (Input.GetKeyDown (KeyCode.T) && ammo > 0 && Time.time > reloadt + Shot && am
 if (Input.GetKeyDown (KeyCode.R) && magazine > 0) {
 		audio.PlayOneShot(Reload);
 
-		ammo = -ammo;
 		ammo = 10;
 		magazine = magazine - 10;
 		} 

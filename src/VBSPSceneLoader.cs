@@ -63,8 +63,6 @@ public class VBSPSceneLoader : MonoBehaviour
 
   public void GenerateModel(int index)
   {
-    Dictionary<int, List<int>> textures = new Dictionary<int, List<int>>();
-
     // The "*index" name matches the model key used by brush entities, such as "*3".
     GameObject model = new GameObject("*" + index);
     model.transform.parent = mapObject.transform;
@@ -119,7 +117,6 @@ public class VBSPSceneLoader : MonoBehaviour
       entityScript.Spawn();
       settingLoader.MapEntities.Add(entityScript);
 
-      Vector3 loc = Vector3.zero; 
    }
   }
 

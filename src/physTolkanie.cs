@@ -25,7 +25,7 @@ public class physTolkanie : MonoBehaviour
 				}
 				// timeStep counts only frames the object moved; a step sound plays per
 				// timeStepSound seconds within 2 units of ground.
-				if (Physics.Raycast (transform.position, -Vector3.up, out hit, 2) && phys == true &&	timeStep > timeStepSound && timeStep > timeStepSound) {
+				if (Physics.Raycast (transform.position, -Vector3.up, out hit, 2) && phys == true &&	timeStep > timeStepSound) {
 						audio.PlayOneShot (sound [Random.Range (0, sound.Length)]);	
 						timeStep=0;
 				}
