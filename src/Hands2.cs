@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Ammo is the loaded count and Magazine is the reserve. A reload moves Vsala rounds from the
+/// Ammo is the loaded count and Magazine is the reserve. A reload moves Shortfall rounds from the
 /// reserve into Ammo.
 /// </summary>
 public class Hands2 : MonoBehaviour {
@@ -15,7 +15,7 @@ public class Hands2 : MonoBehaviour {
 	public int MagazineMin=15;//минимальное кол-во патронов магазина
 	public float impulse = 50; // сила выстрела снаряда
 	int Vsal; //3 определение недостачи патронов
-	int Vsala; //4 определение недостачи патронов
+	int Shortfall; //4 определение недостачи патронов
 	public AudioClip fire;//звук выстрела
 	public AudioClip reload;// перезарядка
 	public AnimationClip FIRE; // стреляем
@@ -45,9 +45,9 @@ public class Hands2 : MonoBehaviour {
 		// Recomputed every frame before Reload reads it. For example, AmmoMax 30 and Ammo 12 give
 		// 18. When Magazine holds fewer rounds than that, the whole Magazine is used instead, so
 		// Magazine 10 gives 10.
-		Vsala = AmmoMax - Ammo; // кол-во патронов в обоиме недостающих
-		if(Magazine < Vsala){ // если патронов в магазине меньше чем недостаёт в обойме то дать то что есть
-			Vsala = Magazine;
+		Shortfall = AmmoMax - Ammo; // кол-во патронов в обоиме недостающих
+		if(Magazine < Shortfall){ // если патронов в магазине меньше чем недостаёт в обойме то дать то что есть
+			Shortfall = Magazine;
 		}
 		int c = Input.touchCount;
 		for (int i=0; i < c; ++i) { // если палец нажал на кнопку стрельбы то происходит выстрел
@@ -113,10 +113,10 @@ public class Hands2 : MonoBehaviour {
 			audio.PlayOneShot(reload);
 			// Кол-во патронов стало большим на сколько было в обойме
 			//5 изменяем патроны клипа на достоинство обоим
-			Ammo = Ammo + Vsala ;
+			Ammo = Ammo + Shortfall ;
 			// Кол-во патронов в обойме меньшим на сколько было в клипе
 			//	6 изменяем количество патрон
-			Magazine = Magazine - Vsala;
+			Magazine = Magazine - Shortfall;
 			//Запускаем анимацию перезарядки
 			animation.CrossFade(RELOAD.name);		
 		}
@@ -127,10 +127,10 @@ public class Hands2 : MonoBehaviour {
 			audio.PlayOneShot(reload);
 			// Кол-во патронов стало большим на сколько было в обойме
 			//5 изменяем патроны клипа на достоинство обоим
-			Ammo = Ammo + Vsala ;
+			Ammo = Ammo + Shortfall ;
 			// Кол-во патронов в обойме меньшим на сколько было в клипе
 			//	6 изменяем количество патрон
-			Magazine = Magazine - Vsala;
+			Magazine = Magazine - Shortfall;
 			//Запускаем анимацию перезарядки
 			animation.CrossFade(RELOAD.name);		
 		}

@@ -19,7 +19,7 @@ public class PistolController : MonoBehaviour  {
 	public float Damage2;
 	float Shoot = -10f;
 	private float Vsal;
-	private float Vsala;
+	private float Shortfall;
 	public float reloadt = 0.55f;
 	public AudioClip fire;
 	public AudioClip reload; 
@@ -62,9 +62,9 @@ public class PistolController : MonoBehaviour  {
 	}
 	void Update () {
 		// normal fire
-		Vsala = AmmoMax - Ammo;
-		if(Magazine < Vsala ){
-			Vsala = Magazine;
+		Shortfall = AmmoMax - Ammo;
+		if(Magazine < Shortfall ){
+			Shortfall = Magazine;
 		}
 		// Shots are spaced at least reloadt seconds apart, measured from the last shot time in
 		// Shoot.
@@ -135,8 +135,8 @@ public class PistolController : MonoBehaviour  {
 	public void Reload(){
 		audio.PlayOneShot(reload);
 		if (reloadA == true) {
-			Ammo = Ammo + Vsala;
-			Magazine = Magazine - Vsala;
+			Ammo = Ammo + Shortfall;
+			Magazine = Magazine - Shortfall;
 			animation.CrossFade(RELOAD.name);
 		}
 		

@@ -22,7 +22,7 @@ public class SubmachineGunController : MonoBehaviour {
 	public float Damage;
 	float Shoot = -10f;
 	private float Vsal;
-	private float Vsala;
+	private float Shortfall;
 	public float reloadt = 0.55f;
 	public float reloadtA = 0.55f;
 	public AudioClip fire;
@@ -67,9 +67,9 @@ public class SubmachineGunController : MonoBehaviour {
 	void Update () {
 		// normal fire
 		Magazine = pistola.GetComponent<magaz>().roundsLeft;
-		Vsala = AmmoMax - Ammo;
-		if(Magazine < Vsala ){
-			Vsala = Magazine;
+		Shortfall = AmmoMax - Ammo;
+		if(Magazine < Shortfall ){
+			Shortfall = Magazine;
 		}
 		if (fireA && Time.time > reloadt + Shoot && Ammo > 0 && !reloadA ){
 			animation.CrossFade(FIRE.name);
@@ -130,10 +130,10 @@ public class SubmachineGunController : MonoBehaviour {
 	public void Reload(){
 		audio.PlayOneShot(reload);
 		if (reloadA == true) {
-			Ammo = Ammo + Vsala;
+			Ammo = Ammo + Shortfall;
 			// Rounds are taken from the shared pool directly; Magazine only catches up on the next
 			// Update.
-			pistola.GetComponent<magaz>().roundsLeft = pistola.GetComponent<magaz>().roundsLeft - Vsala;
+			pistola.GetComponent<magaz>().roundsLeft = pistola.GetComponent<magaz>().roundsLeft - Shortfall;
 			animation.CrossFade(RELOAD.name);
 		}
 	}

@@ -39,7 +39,7 @@ public GUITexture ButtonReload;
 	
 	
 	float Vsal;
-	float Vsala;
+	float Shortfall;
 	
 	
 	
@@ -63,9 +63,9 @@ public GUITexture ButtonReload;
           {
 		  inv.SetActive(false);
 		  }
-		  Vsala=AmmoMax-Ammo;
-		if (Magazine<Vsala)
-        Vsala = Magazine; 
+		  Shortfall=AmmoMax-Ammo;
+		if (Magazine<Shortfall)
+        Shortfall = Magazine; 
 			
 	
 		
@@ -122,8 +122,8 @@ public GUITexture ButtonReload;
 	
         public void Reload()
         {
-	        // Each touch on the reload button transfers Vsala again in the same frame, because
-	        // Vsala is not recomputed.
+	        // Each touch on the reload button transfers Shortfall again in the same frame, because
+	        // Shortfall is not recomputed.
 	        for (int i = 0; i < Input.touchCount; i++)
 			{	Touch touch = Input.GetTouch(i);
 			
@@ -132,11 +132,11 @@ public GUITexture ButtonReload;
 			 {
 	        audio.PlayOneShot(reload);
 			
-			Ammo= Ammo+Vsala;
+			Ammo= Ammo+Shortfall;
 		
 			
 	  
-			Magazine = Magazine - Vsala;
+			Magazine = Magazine - Shortfall;
 						// ANIMATION RELOAD
 					animation.CrossFade(RELOAD.name);
 					}
@@ -149,11 +149,11 @@ public GUITexture ButtonReload;
 	
 	        audio.PlayOneShot(reload);
 			
-			Ammo= Ammo+Vsala;
+			Ammo= Ammo+Shortfall;
 		
 			
 	  
-			Magazine = Magazine - Vsala;
+			Magazine = Magazine - Shortfall;
 						// ANIMATION RELOAD
 					animation.CrossFade(RELOAD.name);
                 }

@@ -57,7 +57,7 @@ public float MagazineMin = 17;
 private RaycastHit Hit;
 	
 	private float Vsal;
-	private float Vsala;
+	private float Shortfall;
 	
 	
 	
@@ -107,9 +107,9 @@ Screen.SetResolution(1280, 720, false);
 	
 	    // RESULT AMMO OBCHET OTDACHI
 	   
-	 Vsala=AmmoMax-Ammo;
-     if (Magazine<Vsala)
-        Vsala = Magazine; 
+	 Shortfall=AmmoMax-Ammo;
+     if (Magazine<Shortfall)
+        Shortfall = Magazine; 
 
 
 
@@ -224,10 +224,10 @@ Screen.SetResolution(1280, 720, false);
 			
 			if  ( reloadA)
 			{
-			Ammo= Ammo+Vsala;
+			Ammo= Ammo+Shortfall;
 			
 			
-			Magazine =Magazine-Vsala;
+			Magazine =Magazine-Shortfall;
 			animation.CrossFade(RELOAD.name);
 			
 			}

@@ -47,7 +47,7 @@ public CNButton ButtonReload;
 	
 	
 	float Vsal;
-	float Vsala;
+	float Shortfall;
 	
 	
 	
@@ -100,9 +100,9 @@ public CNButton ButtonReload;
 	
 	    // RESULT AMMO OBCHET OTDACHI
 	   
-	 Vsala=AmmoMax-Ammo;
-     if (Magazine<Vsala)
-        Vsala = Magazine; 
+	 Shortfall=AmmoMax-Ammo;
+     if (Magazine<Shortfall)
+        Shortfall = Magazine; 
 
 
 
@@ -192,13 +192,13 @@ public CNButton ButtonReload;
 			
 			if  ( reloadA)
 			{
-			Ammo= Ammo+Vsala;
+			Ammo= Ammo+Shortfall;
 		
 			
 	  
 			// Writes to the shared magaz instead of the local Magazine, which the next Update
 			// reads back.
-			pistola.GetComponent<magaz>().roundsLeft = pistola.GetComponent<magaz>().roundsLeft - Vsala;
+			pistola.GetComponent<magaz>().roundsLeft = pistola.GetComponent<magaz>().roundsLeft - Shortfall;
 						// ANIMATION RELOAD
 					animation.CrossFade(RELOAD.name);
 			

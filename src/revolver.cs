@@ -41,7 +41,7 @@ public CNButton ButtonReload;
 private RaycastHit Hit;
 	
 	float Vsal;
-	float Vsala;
+	float Shortfall;
 	
 	
 	
@@ -78,9 +78,9 @@ private RaycastHit Hit;
 	
 	    // RESULT AMMO OBCHET OTDACHI
 	   
-	 Vsala=AmmoMax-Ammo;
-     if (Magazine<Vsala)
-        Vsala = Magazine; 
+	 Shortfall=AmmoMax-Ammo;
+     if (Magazine<Shortfall)
+        Shortfall = Magazine; 
 
 
 
@@ -169,10 +169,10 @@ private RaycastHit Hit;
 			
 			if  ( reloadA)
 			{
-			Ammo= Ammo+Vsala;
+			Ammo= Ammo+Shortfall;
 			
 			
-			Magazine =Magazine-Vsala;
+			Magazine =Magazine-Shortfall;
 			animation.CrossFade(RELOAD.name);
 			
 			}
