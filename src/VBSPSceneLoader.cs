@@ -16,7 +16,7 @@ public class VBSPSceneLoader : MonoBehaviour
   List<string>        VBSPEntities                        = new List<string>();
 
   public GameObject   mapObject;
-  VBSPSettings        settingLoader;
+  VBSPSettings        settings;
 
   /// <summary>
   /// The order matters. Models are read before entities so that worldspawn can create the "*N"
@@ -24,7 +24,7 @@ public class VBSPSceneLoader : MonoBehaviour
   /// </summary>
   public void Load()
   {
-    settingLoader         = this.GetComponent<VBSPSettings>();
+    settings              = this.GetComponent<VBSPSettings>();
     VBSPEntities.Clear();
     VBSPLModels.Clear();
 
@@ -96,7 +96,7 @@ public class VBSPSceneLoader : MonoBehaviour
       entityScript.classname = Description[Description.FindIndex(n => n == "classname") + 1];
       entityScript.Description = Description;
       entityScript.Spawn();
-      settingLoader.MapEntities.Add(entityScript);
+      settings.MapEntities.Add(entityScript);
     }
 
     else
@@ -115,7 +115,7 @@ public class VBSPSceneLoader : MonoBehaviour
       entityScript.classname = Description[Description.FindIndex(n => n == "classname") + 1];
       entityScript.Description = Description;
       entityScript.Spawn();
-      settingLoader.MapEntities.Add(entityScript);
+      settings.MapEntities.Add(entityScript);
 
    }
   }

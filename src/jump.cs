@@ -14,7 +14,7 @@ public class jump : MonoBehaviour {
 	public float jmpA; // контрольная переменная прыжка
 	public float CrouchStep; // шаг приседания
 	public float JumpDuration; // длительность прыжка
-	private float c; // номер контрольной точки
+	private float jumpTime; // номер контрольной точки
 	// Use this for initialization
 	void Start () {
 	
@@ -24,15 +24,15 @@ public class jump : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Each frame of a jump adds jmpSpeed to the height and 0.1 to c. JumpDuration 1.0 gives
-		// about 10 frames rising 10×jmpSpeed, so the jump depends on frame rate.
+		// Each frame of a jump adds jmpSpeed to the height and 0.1 to jumpTime. JumpDuration 1.0
+		// gives about 10 frames rising 10×jmpSpeed, so the jump depends on frame rate.
 		if(jmp){
 			player.transform.position += new Vector3(0,jmpSpeed,0);
-			c+=0.1f;
+			jumpTime+=0.1f;
 			}
-			if(c >= JumpDuration){
+			if(jumpTime >= JumpDuration){
 				jmp = false;
-				c =0;
+				jumpTime =0;
 			}
 
 
@@ -69,7 +69,7 @@ public class jump : MonoBehaviour {
 	// gui Управлением
 	void OnGUI () {
 		GUI.skin = skin;
-		// Pressing during a jump only keeps jmp true; c is not reset, so the jump is not
+		// Pressing during a jump only keeps jmp true; jumpTime is not reset, so the jump is not
 		// lengthened.
 		if (GUI.Button (new Rect(1100,100,100,100),string.Empty,GUI.skin.customStyles[3])){
 			jmp = true;

@@ -60,7 +60,7 @@ public class timeAnimation : MonoBehaviour {
 	void FixedUpdate () {
 		// time grows only while it is below timedelete, and stops once it reaches that value.
 		if (time < timedelete){
-			Delete();
+			Tick();
 		}
 		//anim1
 		if (time > time1 && time < timea1 ){			
@@ -109,7 +109,7 @@ public class timeAnimation : MonoBehaviour {
 		}
 	}
 	
-	void Delete(){
+	void Tick(){
 		// Inside FixedUpdate, Time.deltaTime returns the fixed timestep.
 		time = time + Time.deltaTime;
 	}
